@@ -1,0 +1,52 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Lays out a scene of example/ and plays it through the Unity stand-in as the program does.
+/// </summary>
+public static class Game {
+	public static FighterController player { get { return Scenes.manager.fighter1; } }
+	public static FighterController enemy { get { return Scenes.manager.fighter2; } }
+
+	public static void Load (string sceneName) {
+		Time.timeScale = 1;
+		Input.keys.Clear ();
+		Input.touches = new Touch[0];
+		SceneManager.layout = Scenes.Layout;
+		SceneManager.LoadScene (sceneName);
+		Engine.Step (0);
+	}
+
+	/// <summary>
+	/// The Fight scene faded in, with the computer opponent switched off unless kept.
+	/// </summary>
+	public static void Fight (bool start = true, bool withAI = false) {
+		Load ("Fight");
+		enemy.GetComponent<FighterAI> ().enabled = withAI;
+		Play (0.5f);
+		if (start)
+			Scenes.manager.StartFight ();
+	}
+
+	/// <summary>
+	/// Puts the opponent this far to the player's right, both on the ground.
+	/// </summary>
+	public static void Face (float distance) {
+		enemy.transform.position = new Vector3 (player.transform.position.x + distance, 0, 0);
+		Play (0.1f);
+	}
+
+	public static void Play (float seconds) {
+		Program.Play (seconds);
+	}
+
+	public static void PlayUntil (Func<bool> done) {
+		for (int frame = 0; frame < 600 && !done (); frame++)
+			Engine.Step (Program.Frame);
+		Assert.True (done ());
+	}
+}
