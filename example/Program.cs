@@ -10,7 +10,7 @@ public static class Program {
 	public const float Frame = 1 / 60f;
 
 	public static void Main () {
-		Random.InitState (7);
+		Random.InitState (4);
 		SceneManager.layout = Scenes.Layout;
 		SceneManager.LoadScene ("Menu");
 		Play (1);

@@ -39,7 +39,7 @@ public static class Scenes {
 		enemy.target = player.gameObject;
 		FighterAI ai = enemy.gameObject.AddComponent<FighterAI> ();
 		ai.controller = enemy;
-		ai.aggressiveness = 20;
+		ai.aggressiveness = 30;
 
 		GameObject controls = Child (null, "controls");
 		joystick = Child (controls, "joystickContainer", 150, 150).AddComponent<JoystickController> ();
@@ -132,8 +132,8 @@ public static class Scenes {
 		string[] limbs = { "Hand1", "Hand2", "Foot1", "Foot2" };
 		for (int i = 0; i < 4; i++) {
 			clips [triggers [i]] = new List<AnimationEvent> {
-				Event ("LockMovement", 0), Event ("Activate" + limbs [i], 0.05f), Event ("PlayAttackSound", 0.05f, i),
-				Event ("Deactivate" + limbs [i], 0.15f), Event ("UnlockMovement", 0.15f)
+				Event ("LockMovement", 0.05f), Event ("Activate" + limbs [i], 0.05f), Event ("PlayAttackSound", 0.05f, i),
+				Event ("Deactivate" + limbs [i], 0.1f), Event ("UnlockMovement", 0.1f)
 			};
 		}
 		clips ["skill"] = new List<AnimationEvent> { Event ("Throw", 0.3f) };

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -22,11 +23,13 @@ public static class Game {
 	}
 
 	/// <summary>
-	/// The Fight scene faded in, with the computer opponent switched off unless kept.
+	/// The Fight scene faded in; the computer opponent plays only when given an aggressiveness.
 	/// </summary>
-	public static void Fight (bool start = true, bool withAI = false) {
+	public static void Fight (bool start = true, float? aggressiveness = null) {
 		Load ("Fight");
-		enemy.GetComponent<FighterAI> ().enabled = withAI;
+		FighterAI ai = enemy.GetComponent<FighterAI> ();
+		ai.enabled = aggressiveness.HasValue;
+		ai.aggressiveness = aggressiveness ?? 0;
 		Play (0.5f);
 		if (start)
 			Scenes.manager.StartFight ();
@@ -38,6 +41,14 @@ public static class Game {
 	public static void Face (float distance) {
 		enemy.transform.position = new Vector3 (player.transform.position.x + distance, 0, 0);
 		Play (0.1f);
+	}
+
+	/// <summary>
+	/// Holds the stick this many pixels off its centre.
+	/// </summary>
+	public static void Stick (float x, float y) {
+		Input.mousePosition = Scenes.joystick.transform.position + new Vector3 (x, y, 0);
+		Scenes.joystick.OnPointerDown (new PointerEventData ());
 	}
 
 	public static void Play (float seconds) {
