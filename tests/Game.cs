@@ -1,4 +1,4 @@
-using System;
+using Func = System.Func<bool>;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -23,10 +23,12 @@ public static class Game {
 	}
 
 	/// <summary>
-	/// The Fight scene faded in; the computer opponent plays only when given an aggressiveness.
+	/// The Fight scene faded in, Random seeded; the computer opponent plays only when given an
+	/// aggressiveness.
 	/// </summary>
 	public static void Fight (bool start = true, float? aggressiveness = null) {
 		Load ("Fight");
+		Random.InitState (3);
 		FighterAI ai = enemy.GetComponent<FighterAI> ();
 		ai.enabled = aggressiveness.HasValue;
 		ai.aggressiveness = aggressiveness ?? 0;
@@ -55,7 +57,7 @@ public static class Game {
 		Program.Play (seconds);
 	}
 
-	public static void PlayUntil (Func<bool> done) {
+	public static void PlayUntil (Func done) {
 		for (int frame = 0; frame < 600 && !done (); frame++)
 			Engine.Step (Program.Frame);
 		Assert.True (done ());

@@ -121,7 +121,6 @@ public class JobTests {
 
 	[Fact]
 	public void TheComputerOpponentWalksUpToThePlayerAndLandsHits () {
-		Random.InitState (3);
 		Game.Fight (aggressiveness: 100);
 		Game.Play (12);
 		float distance = Game.enemy.transform.position.x - Game.player.transform.position.x;
@@ -161,8 +160,10 @@ public class JobTests {
 		Game.Play (Frame);
 		Assert.True (panel.activeSelf);
 		Assert.Equal (0, Time.timeScale);
-		Game.Play (0.4f);
-		Assert.True (panel.activeSelf);
+		for (int frame = 0; frame < 24; frame++) {
+			Game.Play (Frame);
+			Assert.True (panel.activeSelf);
+		}
 		Input.keys.Clear ();
 		Game.Play (0.2f);
 		Input.keys.Add (KeyCode.Escape);
