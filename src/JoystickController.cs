@@ -57,8 +57,8 @@ public class JoystickController : MonoBehaviour, IPointerDownHandler, IPointerUp
 				}
 			}
 			
-			// Dead zone of 25 pixels, measured from Input.mousePosition to this object.
-			bool status = Vector3.Distance (Input.mousePosition, transform.position) > 25;
+			// Dead zone of 25 pixels, measured from the steering pointer to this object.
+			bool status = Vector3.Distance (currentPointerPos, transform.position) > 25;
 			if (status) {
 				joystick.transform.position = joystickContainer.transform.position + rewritten * 50;
 			} else {

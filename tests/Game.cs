@@ -16,6 +16,7 @@ public static class Game {
 	public static void Load (string sceneName) {
 		Time.timeScale = 1;
 		Input.keys.Clear ();
+		Input.touches = new Touch[0];
 		SceneManager.layout = Scenes.Layout;
 		SceneManager.LoadScene (sceneName);
 		Engine.Step (0);

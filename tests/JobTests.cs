@@ -32,6 +32,12 @@ public class JobTests {
 		Assert.True (Game.player.CheckDuck ());
 		Assert.True (Mathf.Abs (Game.player.body.velocity.x) < 0.2f);
 
+		Game.Stick (10, 0);
+		Input.touches = new[] { new Touch { position = Input.mousePosition }, new Touch { position = new Vector2 (900, 150) } };
+		Input.mousePosition = Input.touches[1].position;
+		Game.Play (0.5f);
+		Assert.Equal (0, Game.player.anim.GetFloat ("direction"));
+
 		Assert.Equal (-1, player.localScale.x);
 		Game.Face (-3);
 		Assert.Equal (1, player.localScale.x);
