@@ -23,17 +23,17 @@ public class HPBarManager : MonoBehaviour {
 		
 		// The ratio is used as x scale. Only the lower bound is clamped, so values above the
 		// maximum stretch the bar.
-		float newPos = stats.curHp / stats.maxHp;
-		if (newPos < 0) {
-			newPos = 0;
+		float ratio = stats.curHp / stats.maxHp;
+		if (ratio < 0) {
+			ratio = 0;
 		}
-		greenBar.transform.localScale = new Vector2 (newPos, 1);
+		greenBar.transform.localScale = new Vector2 (ratio, 1);
 
-		newPos = stats.curSkill/stats.skill;
-		if (newPos < 0) {
-			newPos = 0;
+		ratio = stats.curSkill/stats.skill;
+		if (ratio < 0) {
+			ratio = 0;
 		}
-		yellowBar.transform.localScale = new Vector2 (newPos, 1);
+		yellowBar.transform.localScale = new Vector2 (ratio, 1);
 
 		// The counter is hidden while the combo is 0 and reappears on the next hit.
 		if (stats.curCombo > 0) {
