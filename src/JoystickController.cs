@@ -40,44 +40,44 @@ public class JoystickController : MonoBehaviour, IPointerDownHandler, IPointerUp
 			} else {
 				distancePos = Input.mousePosition - joystickContainer.transform.position;
 			}
-			Vector3 rewritten = new Vector3 (0, 0, 0);
+			Vector3 direction = new Vector3 (0, 0, 0);
 			// The dominant axis becomes ±1 and the other is snapped by ratio. Example: offset (40,
 			// 25), ratio 0.625, gives (1, 1).
 			if (Mathf.Abs(distancePos.x) > Mathf.Abs(distancePos.y)) {
 				if(distancePos.x > 0){
-					rewritten = new Vector2(1, SimplifiedGridder(distancePos.y / Mathf.Abs(distancePos.x)));
+					direction = new Vector2(1, SimplifiedGridder(distancePos.y / Mathf.Abs(distancePos.x)));
 				} else {
-					rewritten = new Vector2(-1, SimplifiedGridder(distancePos.y / Mathf.Abs(distancePos.x)));
+					direction = new Vector2(-1, SimplifiedGridder(distancePos.y / Mathf.Abs(distancePos.x)));
 				}
 			} else {
 				if(distancePos.y > 0){
-					rewritten = new Vector2(SimplifiedGridder(distancePos.x / Mathf.Abs(distancePos.y)), 1);
+					direction = new Vector2(SimplifiedGridder(distancePos.x / Mathf.Abs(distancePos.y)), 1);
 				} else {
-					rewritten = new Vector2(SimplifiedGridder(distancePos.x / Mathf.Abs(distancePos.y)), -1);
+					direction = new Vector2(SimplifiedGridder(distancePos.x / Mathf.Abs(distancePos.y)), -1);
 				}
 			}
 			
 			// Dead zone of 25 pixels, measured from the steering pointer to this object.
-			bool status = Vector3.Distance (currentPointerPos, transform.position) > 25;
-			if (status) {
-				joystick.transform.position = joystickContainer.transform.position + rewritten * 50;
+			bool outsideDeadZone = Vector3.Distance (currentPointerPos, transform.position) > 25;
+			if (outsideDeadZone) {
+				joystick.transform.position = joystickContainer.transform.position + direction * 50;
 			} else {
 				joystick.transform.position = joystickContainer.transform.position;
 			}
 
 			// Down-diagonals do not walk, so ducking takes over from walking.
-			if (rewritten.x == 1 && status && rewritten.y != -1) {
+			if (direction.x == 1 && outsideDeadZone && direction.y != -1) {
 				fighter.Walk(true);
-			} else if (rewritten.x == -1 && status && rewritten.y != -1) {
+			} else if (direction.x == -1 && outsideDeadZone && direction.y != -1) {
 				fighter.Walk(false);
 			} else {
 				fighter.Stop();
 			}
-			if (rewritten.y == 1 && status) {
+			if (direction.y == 1 && outsideDeadZone) {
 				// Any duck is cleared before jumping.
 				fighter.UnDuck();
 				fighter.Jump();
-			} else if(rewritten.y == -1 && status) {
+			} else if(direction.y == -1 && outsideDeadZone) {
 				fighter.Duck();
 			} else {
 				fighter.UnDuck();
