@@ -45,17 +45,17 @@ public class FighterAttackPart : MonoBehaviour {
 			// Raw damage is attack × multiplier × pain; TakeDamage then subtracts defense.
 			enemy.GetComponentInParent<FighterStats>().TakeDamage(stats.attack * damageMultiplier * painIndex, painIndex);
 
-			float reference = enemy.GetComponentInParent<Rigidbody2D>().gameObject.transform.position.x - self.transform.position.x;
+			float side = enemy.GetComponentInParent<Rigidbody2D>().gameObject.transform.position.x - self.transform.position.x;
 			// Only the sign of the offset is kept, so the knockback is always horizontal and away
 			// from self. An offset of 0 gives no push.
-			if (reference > 0) {
-				reference = 1;
-			} else if (reference < 0) {
-				reference = -1;
+			if (side > 0) {
+				side = 1;
+			} else if (side < 0) {
+				side = -1;
 			} else {
-				reference = 0;
+				side = 0;
 			}
-			enemy.GetComponentInParent<Rigidbody2D>().AddForce((Vector3.right * reference) * (stats.force * forceMultiplier * painIndex), ForceMode2D.Impulse);
+			enemy.GetComponentInParent<Rigidbody2D>().AddForce((Vector3.right * side) * (stats.force * forceMultiplier * painIndex), ForceMode2D.Impulse);
 			// Cleared so one swing lands only one hit.
 			activated = false;
 

@@ -58,15 +58,15 @@ public class Projectile : MonoBehaviour {
 			// applies.
 			enemy.GetComponentInParent<FighterStats>().TakeDamage(attack, painIndex);
 
-			float reference = enemy.GetComponentInParent<Rigidbody2D>().gameObject.transform.position.x - transform.position.x;
-			if (reference > 0) {
-				reference = 1;
-			} else if (reference < 0) {
-				reference = -1;
+			float side = enemy.GetComponentInParent<Rigidbody2D>().gameObject.transform.position.x - transform.position.x;
+			if (side > 0) {
+				side = 1;
+			} else if (side < 0) {
+				side = -1;
 			} else {
-				reference = 0;
+				side = 0;
 			}
-			enemy.GetComponentInParent<Rigidbody2D>().AddForce((Vector3.right * reference) * force, ForceMode2D.Impulse);
+			enemy.GetComponentInParent<Rigidbody2D>().AddForce((Vector3.right * side) * force, ForceMode2D.Impulse);
 			activated = false;
 
 			if(shockwaveModel){
